@@ -1,0 +1,15 @@
+using System;
+using System.Windows.Forms;
+
+namespace ram {
+
+    static class Program {
+        [STAThread]
+        static void Main() {
+            // Visual styles must be enabled before any form is created.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}
