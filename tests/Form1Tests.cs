@@ -13,7 +13,6 @@ namespace ram.Tests {
     public class Form1Tests : IDisposable {
         // Form1 centres its grid of 24 px cells on x = 520.
         private const int GridCentreX = 520, CellSize = 24;
-        private static readonly Color Red = Color.FromArgb(255, 0, 0), Green = Color.FromArgb(0, 128, 0);
 
         private readonly Form1 form = new Form1();
 
@@ -55,13 +54,32 @@ namespace ram.Tests {
             return bmp;
         }
 
-        // Pixels of a colour between two x positions, right of the form's controls.
-        private static int Count(Bitmap bmp, Color color, int fromX, int toX) {
+        private static bool IsRed(Color c) => c.ToArgb() == Color.Red.ToArgb();
+
+        private static bool IsGreen(Color c) => c.ToArgb() == Color.Green.ToArgb();
+
+        // The cell labels are dark, smoothed text.
+        private static bool IsText(Color c) => c.R < 128 && c.G < 128 && c.B < 128;
+
+        // Pixels that match between two x positions, right of the form's controls.
+        private static int Count(Bitmap bmp, Func<Color, bool> match, int fromX, int toX) {
             int n = 0;
             for (int x = Math.Max(fromX, 300); x < Math.Min(toX, bmp.Width); x++)
                 for (int y = 0; y < bmp.Height; y++)
-                    if (bmp.GetPixel(x, y).ToArgb() == color.ToArgb()) n++;
+                    if (match(bmp.GetPixel(x, y))) n++;
             return n;
+        }
+
+        // Lines of text between two x positions: bands of rows that hold dark pixels.
+        private static int TextLines(Bitmap bmp, int fromX, int toX) {
+            int lines = 0;
+            bool inLine = false;
+            for (int y = 0; y < bmp.Height; y++) {
+                bool dark = Enumerable.Range(fromX, toX - fromX).Any(x => IsText(bmp.GetPixel(x, y)));
+                if (dark && !inLine) lines++;
+                inLine = dark;
+            }
+            return lines;
         }
 
         private static int GridLeft(int cols) => GridCentreX - cols * CellSize / 2;
@@ -69,7 +87,7 @@ namespace ram.Tests {
         // The column frame is the green line that runs down the grid, the row frame the one that runs across it.
         private static (int row, int col) FramedCell(Bitmap bmp, int cols) {
             int left = GridLeft(cols), width = cols * CellSize;
-            bool green(int x, int y) => bmp.GetPixel(x, y).ToArgb() == Green.ToArgb();
+            bool green(int x, int y) => IsGreen(bmp.GetPixel(x, y));
             int frameX = Enumerable.Range(left, width).First(x => Enumerable.Range(0, bmp.Height).Count(y => green(x, y)) > 2 * CellSize);
             int top = Enumerable.Range(0, bmp.Height).First(y => green(frameX, y));
             int rowY = Enumerable.Range(top, bmp.Height - top).First(y => Enumerable.Range(left, width).All(x => green(x, y)));
@@ -83,9 +101,10 @@ namespace ram.Tests {
             Assert.Equal("0000", Text("rowBits"));
             Assert.Equal("0x00", Text("hexa"));
             using (var bmp = Draw()) {
-                Assert.True(Count(bmp, Red, 0, GridLeft(1)) > 1000);
-                Assert.True(Count(bmp, Green, 0, GridLeft(1)) > 1000);
-                Assert.Equal(0, Count(bmp, Red, GridLeft(1), bmp.Width));
+                Assert.True(Count(bmp, IsRed, 0, GridLeft(1)) > 1000);
+                Assert.True(Count(bmp, IsGreen, 0, GridLeft(1)) > 1000);
+                Assert.Equal(0, Count(bmp, IsRed, GridLeft(1), bmp.Width));
+                Assert.Equal(16, TextLines(bmp, GridLeft(1), GridLeft(1) + CellSize));
             }
         }
 
@@ -108,7 +127,7 @@ namespace ram.Tests {
             AssertSize(16, 4);
             Assert.Equal("000000", Text("address"));
             using (var bmp = Draw())
-                Assert.True(Count(bmp, Red, GridLeft(4), bmp.Width) > 100);
+                Assert.True(Count(bmp, IsRed, GridLeft(4), bmp.Width) > 100);
         }
 
         [Fact]
@@ -158,12 +177,12 @@ namespace ram.Tests {
         public void DoubleClickOnTheLogoTogglesTheDecoders() {
             Raise("logoTorrelin", "DoubleClick");
             using (var bmp = Draw()) {
-                Assert.Equal(0, Count(bmp, Red, 0, bmp.Width));
-                Assert.True(Count(bmp, Green, 0, bmp.Width) < 100);
+                Assert.Equal(0, Count(bmp, IsRed, 0, bmp.Width));
+                Assert.True(Count(bmp, IsGreen, 0, bmp.Width) < 100);
             }
             Raise("logoTorrelin", "DoubleClick");
             using (var bmp = Draw())
-                Assert.True(Count(bmp, Red, 0, bmp.Width) > 1000);
+                Assert.True(Count(bmp, IsRed, 0, bmp.Width) > 1000);
         }
 
         [Fact]
