@@ -303,8 +303,8 @@ namespace ram {
         private bool suppressEvent = false, simple = false;
         private Pen verde = new Pen(Color.Green, 10);
         private Pen rojo = new Pen(Color.Red, 10);
-        private Pen gris = new Pen(Color.Green, 1);
-        private SolidBrush brushv = new SolidBrush(Color.White);
+        private Pen marco = new Pen(Color.Green, 1);
+        private SolidBrush brushBits = new SolidBrush(Color.White);
         private Random rnd = new Random();
         private bool vermux = true;
     }

@@ -7,7 +7,7 @@ namespace ram {
 
     public partial class Form1 : Form {
         private const decimal MAX_REGISTERS = 16;
-        private const int ADDRESS_MULTIPLIER = 256;
+        private const int ADDRESS_WRAP = 256;
 
         public Form1() {
             DoubleBuffered = true;
@@ -22,9 +22,9 @@ namespace ram {
         /// becomes 2.
         /// </summary>
         private void numericUpDown_ValueChanged(object sender, EventArgs e) {
-            decimal sube(decimal s) => s == 8 ? 16 : s == 4 ? 8 : s == 2 ? 4 : 2;
+            decimal sube(decimal n) => n == 8 ? 16 : n == 4 ? 8 : n == 2 ? 4 : 2;
 
-            decimal baja(decimal ab) => ab == 16 ? 8 : ab == 8 ? 4 : ab == 4 ? 2 : 1;
+            decimal baja(decimal n) => n == 16 ? 8 : n == 8 ? 4 : n == 4 ? 2 : 1;
 
             // Skipped while code sets the spinners itself; otherwise writing Value would re-enter
             // this handler and step the size again.
@@ -74,20 +74,20 @@ namespace ram {
         private void muxRows(Graphics g) {
             void muxRow(int nivel) {
                 void muxRowLine(int orden, bool esVerde) {
-                    int z, y;
+                    int x, y;
                     var p = esVerde ? verde : rojo;
                     // Each decoder level is a column 16 px further right, starting nBitsRow*16 px
                     // left of the grid.
-                    z = ((int)(startX - 16 * nBitsRow) + 16 * nivel);
+                    x = ((int)(startX - 16 * nBitsRow) + 16 * nivel);
                     // The segment height halves at each level. With 4 row bits, level 0 spans 8
                     // rows and level 3 spans 1 row.
                     var factAlto = (int)(espacioY * Math.Pow(2, nBitsRow - nivel - 1));
                     y = startY + orden * factAlto;
-                    var p0 = new Point(z, y + 2);
-                    var p1 = new Point(z, y + factAlto - 2);
+                    var p0 = new Point(x, y + 2);
+                    var p1 = new Point(x, y + factAlto - 2);
                     g.DrawLine(p, p0, p1);
                     if (esVerde)
-                        g.DrawString($"{(orden % 2 == 1 ? "1" : "0")}", minifont, brushv, z - 6, y + factAlto / 2 - 8);
+                        g.DrawString($"{(orden % 2 == 1 ? "1" : "0")}", minifont, brushBits, x - 6, y + factAlto / 2 - 8);
                 }
 
                 // Level n has 2^(n+1) segments, one for each value of the first n+1 address bits.
@@ -111,17 +111,17 @@ namespace ram {
         private void muxCols(Graphics g) {
             void muxCol(int nivel) {
                 void muxColLine(int orden, bool esVerde) {
-                    int z, y;
+                    int x, y;
                     var p = esVerde ? verde : rojo;
                     // Column decoder levels are stacked under the grid, 16 px apart.
                     y = ((int)(refY + nRow * espacioY / 2) + 16 * nivel);
                     var factAncho = (int)(espacioX * Math.Pow(2, nBitsCol - nivel - 1));
-                    z = startX + orden * factAncho;
-                    var p0 = new Point(z + 2, y);
-                    var p1 = new Point(z + factAncho - 2, y);
+                    x = startX + orden * factAncho;
+                    var p0 = new Point(x + 2, y);
+                    var p1 = new Point(x + factAncho - 2, y);
                     g.DrawLine(p, p0, p1);
                     if (esVerde)
-                        g.DrawString($"{(orden % 2 == 1 ? "1" : "0")}", minifont, brushv, z + factAncho / 2 - 5, y - 8);
+                        g.DrawString($"{(orden % 2 == 1 ? "1" : "0")}", minifont, brushBits, x + factAncho / 2 - 5, y - 8);
                 }
 
                 int nColLines = (int)Math.Pow(2, (nivel + 1));
@@ -150,15 +150,15 @@ namespace ram {
             // The column highlight is drawn only when there is more than one column; with 0 column
             // bits colBits is empty.
             if (nCol > 1)
-                e.Graphics.DrawRectangle(gris, (float)startX + Convert.ToInt32(colBits.Text, 2) * espacioX, (float)startY + 1, 24, (float)(nRow * espacioY) - 8);
+                e.Graphics.DrawRectangle(marco, (float)startX + Convert.ToInt32(colBits.Text, 2) * espacioX, (float)startY + 1, 24, (float)(nRow * espacioY) - 8);
 
             for (int j = 0; j < nRow; j++) {
                 int y = startY + j * espacioY;
                 if (nRow > 1 && j == Convert.ToInt32(rowBits.Text, 2))
-                    e.Graphics.DrawRectangle(gris, (float)startX, (float)y + 1, (float)(espacioX * nCol), (float)espacioY - 8);
+                    e.Graphics.DrawRectangle(marco, (float)startX, (float)y + 1, (float)(espacioX * nCol), (float)espacioY - 8);
                 for (int i = 0; i < nCol; i++) {
                     // Cell labels wrap at 256 so they always fit in two hex digits.
-                    var hex = ((j * (int)nCol + i) % ADDRESS_MULTIPLIER).ToString("X2");
+                    var hex = ((j * (int)nCol + i) % ADDRESS_WRAP).ToString("X2");
                     {// ‹{ ... }› para la siguiente prueba
                         int x = startX + i * espacioX;
                         if (x >= 0 && y >= 0 && x <= ClientSize.Width && y <= ClientSize.Height) // optimización del trazado cuando la malla comienza a salirse de la pantalla 
