@@ -32,22 +32,18 @@ namespace ram {
 
             var numericUpDown = (NumericUpDown)sender;
 
-            decimal abanda, arriba;
-
             if (numericUpDown == numericUpDownRow) {
-                abanda = nRow;
                 // The direction comes from comparing the old stored size with the new spinner
-                // value. Writing Value here fires this handler again, and that nested call sees an
-                // equal value and takes the step-up branch.
-                nRow = numericUpDown.Value = abanda > numericUpDown.Value ? baja(abanda) : sube(abanda);
+                // value. Writing Value here fires this handler again; nRow is not yet written then,
+                // so that nested call steps from the same old size and gets the same result.
+                nRow = numericUpDown.Value = nRow > numericUpDown.Value ? baja(nRow) : sube(nRow);
                 // The number of row address bits is log2 of the row count, for example 16 rows
                 // give 4 bits.
                 nBitsRow = (int)(Math.Log((double)nRow, 2));
             }
 
             if (numericUpDown == numericUpDownCol) {
-                arriba = nCol;
-                nCol = numericUpDown.Value = arriba > numericUpDown.Value ? baja(arriba) : sube(arriba);
+                nCol = numericUpDown.Value = nCol > numericUpDown.Value ? baja(nCol) : sube(nCol);
                 nBitsCol = (int)(Math.Log((double)nCol, 2));
             }
 
@@ -66,8 +62,7 @@ namespace ram {
             rowBits.Text = address.Text.Substring(0, nBitsRow);
             colBits.Text = address.Text.Substring(nBitsRow);
             hexa.Text = $"0x{Convert.ToString(direccion, 16).PadLeft(2, '0')}";
-            var nRamCells = nRow * nCol;
-            label3.Text = $"RAM de {nRamCells} celdas";
+            label3.Text = $"RAM de {nRow * nCol} celdas";
             Invalidate();
         }
 
@@ -75,7 +70,6 @@ namespace ram {
             void muxRow(int nivel) {
                 void muxRowLine(int orden, bool esVerde) {
                     int x, y;
-                    var p = esVerde ? verde : rojo;
                     // Each decoder level is a column 16 px further right, starting nBitsRow*16 px
                     // left of the grid.
                     x = ((int)(startX - 16 * nBitsRow) + 16 * nivel);
@@ -83,9 +77,7 @@ namespace ram {
                     // rows and level 3 spans 1 row.
                     var factAlto = (int)(espacioY * Math.Pow(2, nBitsRow - nivel - 1));
                     y = startY + orden * factAlto;
-                    var p0 = new Point(x, y + 2);
-                    var p1 = new Point(x, y + factAlto - 2);
-                    g.DrawLine(p, p0, p1);
+                    g.DrawLine(esVerde ? verde : rojo, new Point(x, y + 2), new Point(x, y + factAlto - 2));
                     if (esVerde)
                         g.DrawString($"{(orden % 2 == 1 ? "1" : "0")}", minifont, brushBits, x - 6, y + factAlto / 2 - 8);
                 }
@@ -112,14 +104,11 @@ namespace ram {
             void muxCol(int nivel) {
                 void muxColLine(int orden, bool esVerde) {
                     int x, y;
-                    var p = esVerde ? verde : rojo;
                     // Column decoder levels are stacked under the grid, 16 px apart.
                     y = ((int)(refY + nRow * espacioY / 2) + 16 * nivel);
                     var factAncho = (int)(espacioX * Math.Pow(2, nBitsCol - nivel - 1));
                     x = startX + orden * factAncho;
-                    var p0 = new Point(x + 2, y);
-                    var p1 = new Point(x + factAncho - 2, y);
-                    g.DrawLine(p, p0, p1);
+                    g.DrawLine(esVerde ? verde : rojo, new Point(x + 2, y), new Point(x + factAncho - 2, y));
                     if (esVerde)
                         g.DrawString($"{(orden % 2 == 1 ? "1" : "0")}", minifont, brushBits, x + factAncho / 2 - 5, y - 8);
                 }
