@@ -72,7 +72,7 @@ namespace ram {
                     int x, y;
                     // Each decoder level is a column 16 px further right, starting nBitsRow*16 px
                     // left of the grid.
-                    x = ((int)(startX - 16 * nBitsRow) + 16 * nivel);
+                    x = startX - 16 * nBitsRow + 16 * nivel;
                     // The segment height halves at each level. With 4 row bits, level 0 spans 8
                     // rows and level 3 spans 1 row.
                     var factAlto = (int)(espacioY * Math.Pow(2, nBitsRow - nivel - 1));
@@ -139,19 +139,19 @@ namespace ram {
             // The column highlight is drawn only when there is more than one column; with 0 column
             // bits colBits is empty.
             if (nCol > 1)
-                e.Graphics.DrawRectangle(marco, (float)startX + Convert.ToInt32(colBits.Text, 2) * espacioX, (float)startY + 1, 24, (float)(nRow * espacioY) - 8);
+                e.Graphics.DrawRectangle(marco, startX + Convert.ToInt32(colBits.Text, 2) * espacioX, startY + 1, espacioX, (float)(nRow * espacioY) - 8);
 
             for (int j = 0; j < nRow; j++) {
                 int y = startY + j * espacioY;
                 if (nRow > 1 && j == Convert.ToInt32(rowBits.Text, 2))
-                    e.Graphics.DrawRectangle(marco, (float)startX, (float)y + 1, (float)(espacioX * nCol), (float)espacioY - 8);
+                    e.Graphics.DrawRectangle(marco, startX, y + 1, (float)(espacioX * nCol), espacioY - 8);
                 for (int i = 0; i < nCol; i++) {
                     // Cell labels wrap at 256 so they always fit in two hex digits.
                     var hex = ((j * (int)nCol + i) % ADDRESS_WRAP).ToString("X2");
                     {// ‹{ ... }› para la siguiente prueba
                         int x = startX + i * espacioX;
                         if (x >= 0 && y >= 0 && x <= ClientSize.Width && y <= ClientSize.Height) // optimización del trazado cuando la malla comienza a salirse de la pantalla 
-                            e.Graphics.DrawString(hex, font, brush, (float)x, (float)y);
+                            e.Graphics.DrawString(hex, font, brush, x, y);
                     }
                 }
             }
@@ -216,7 +216,7 @@ namespace ram {
             if (nBits < 2 || Math.Abs(nBitsRow - nBitsCol) < 2) return; // ya es cuadrado o no cuadrable - is already square or unsquareable
             // The rows get the floor of half the bits and the columns get the rest. Example: 5
             // bits give 4 rows and 8 columns.
-            nBitsRow = (int)(Math.Floor((double)nBits / 2F));
+            nBitsRow = nBits / 2;
             nBitsCol = nBits - nBitsRow;
             nRow = (decimal)Math.Pow(2, nBitsRow);
             nCol = (decimal)Math.Pow(2, nBitsCol);
