@@ -79,7 +79,7 @@ namespace ram {
                     y = startY + orden * factAlto;
                     g.DrawLine(esVerde ? verde : rojo, new Point(x, y + 2), new Point(x, y + factAlto - 2));
                     if (esVerde)
-                        g.DrawString($"{(orden % 2 == 1 ? "1" : "0")}", minifont, brushBits, x - 6, y + factAlto / 2 - 8);
+                        g.DrawString(orden % 2 == 1 ? "1" : "0", minifont, brushBits, x - 6, y + factAlto / 2 - 8);
                 }
 
                 // Level n has 2^(n+1) segments, one for each value of the first n+1 address bits.
@@ -110,7 +110,7 @@ namespace ram {
                     x = startX + orden * factAncho;
                     g.DrawLine(esVerde ? verde : rojo, new Point(x + 2, y), new Point(x + factAncho - 2, y));
                     if (esVerde)
-                        g.DrawString($"{(orden % 2 == 1 ? "1" : "0")}", minifont, brushBits, x + factAncho / 2 - 5, y - 8);
+                        g.DrawString(orden % 2 == 1 ? "1" : "0", minifont, brushBits, x + factAncho / 2 - 5, y - 8);
                 }
 
                 int nColLines = (int)Math.Pow(2, (nivel + 1));
